@@ -159,8 +159,10 @@ namespace DeviceSettingsTool {
             }
             if (_yubiKeyDataList.Count > 0) { // 書き込み済のYubiKeyが存在する場合
                 if (!await GetConfirm(Properties.Resources.AlreadyRewrittenConfirm)) {
-                    // Clearing the path makes the next click ask for a file again.
+                    // Clearing the path and the list makes the next click ask for a file again
+                    // and keeps the declined file's rows out of it.
                     _csvFilePath = null;
+                    _yubiKeyDataList.Clear();
                     return;
                 }
             }
@@ -280,10 +282,11 @@ namespace DeviceSettingsTool {
                 // only with exactly one key attached.
                 _rewritable = yubiKey.Item2 == 1;
                 Dispatcher.InvokeAsync(() => {
-                    // Item1 is only dereferenced when exactly one key is present.
-                    LblYubiKeyName.Text = _rewritable ? yubiKey.Item1.YubiKeyName : string.Empty;
-                    LblSerialNo.Text = _rewritable ? Convert.ToString(yubiKey.Item1.SerialNumber) : string.Empty;
-                    LblFirmware.Text = _rewritable ? Convert.ToString(yubiKey.Item1.FirmwareVersion) : string.Empty;
+                    // Item1 is only dereferenced when this call found exactly one key, as _rewritable
+                    // may already be set by a later device event.
+                    LblYubiKeyName.Text = yubiKey.Item2 == 1 ? yubiKey.Item1.YubiKeyName : string.Empty;
+                    LblSerialNo.Text = yubiKey.Item2 == 1 ? Convert.ToString(yubiKey.Item1.SerialNumber) : string.Empty;
+                    LblFirmware.Text = yubiKey.Item2 == 1 ? Convert.ToString(yubiKey.Item1.FirmwareVersion) : string.Empty;
                     if (_isRewriting) {
                         // While rewriting, the image prompts for insertion when no key is attached
                         // and for removal otherwise.
