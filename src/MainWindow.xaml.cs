@@ -103,10 +103,9 @@ namespace DeviceSettingsTool {
                 };
 
                 // YubiKey再書き込みツール使用に際しての注意事項(確認済みの場合は表示しない)
-                bool isNotChecked = true;
                 // TryParse yields false when the setting is missing or unparsable, so the dialog
                 // is skipped only when InitPrecautions parses as "false".
-                if (!bool.TryParse(ConfigurationManager.AppSettings["InitPrecautions"], out isNotChecked) | isNotChecked)
+                if (!bool.TryParse(ConfigurationManager.AppSettings["InitPrecautions"], out bool isNotChecked) || isNotChecked)
                     await DialogHostEx.ShowDialog(CustomDialogHost, new PrecautionsDialog(currentCultureName, languageList));
             } catch (Exception ex) {
                 _logger.Error(ex);
